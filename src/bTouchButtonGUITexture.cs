@@ -43,7 +43,8 @@ private int ID = -1;
 		AnimationColor();
 		}
 		
-		InputTouch();
+		if (SimulateTouch) InputMouse();
+		else InputTouch();
 		
 	}
 	
