@@ -80,14 +80,11 @@ public static class Host
 					return;
 			}
 		}
-		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException)
+		catch (Exception e)
 		{
-			Console.WriteLine("Cannot read: " + line);
-			return;
-		}
-		catch (TargetInvocationException e)
-		{
-			Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+			// A bad number or a script's fault is one line, and the run goes on.
+			Exception cause = e is TargetInvocationException ? e.InnerException : e;
+			Debug.LogError(cause.GetType().Name + ": " + cause.Message);
 			return;
 		}
 		Console.WriteLine("Unknown command: " + line);
