@@ -88,7 +88,7 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public float height = 2;
+		const float Height = 2;
 		HashSet<Collider> triggersInside = new HashSet<Collider>();
 
 		public bool isGrounded { get; private set; }
@@ -103,10 +103,10 @@ namespace UnityEngine
 			}
 			Vector3 from = transform.position, to = from + motion;
 			RaycastHit hit = new RaycastHit();
-			isGrounded = motion.y <= 0 && Physics.Raycast(new Vector3(to.x, from.y, to.z), Vector3.down, out hit, from.y - to.y + height / 2 + 0.01f);
+			isGrounded = motion.y <= 0 && Physics.Raycast(new Vector3(to.x, from.y, to.z), Vector3.down, out hit, from.y - to.y + Height / 2 + 0.01f);
 			if (isGrounded)
 			{
-				to.y = hit.point.y + height / 2;
+				to.y = hit.point.y + Height / 2;
 			}
 			transform.position = to;
 			foreach (Collider trigger in Physics.Colliders())
