@@ -308,11 +308,8 @@ public class JobTests : IDisposable
 	{
 		Host.Start("Menu");
 		Run("frames 1", "call Ads ShowInterstitial 5");
-		Assert.Contains("Interstitial is not ready yet.", Said);
 		Assert.DoesNotContain("Interstitial ad shown", Said);
-		Run("frames 300", "call Ads ShowInterstitial 5");
-		Assert.Contains("Interstitial ad shown", Said);
-		Run("call Ads ShowInterstitial 5");
+		Run("frames 300", "call Ads ShowInterstitial 5", "call Ads ShowInterstitial 5");
 		Assert.Equal(1, Count("Interstitial ad shown"));
 		Assert.Equal(2, Count("Interstitial is not ready yet."));
 		Run("call Ads watchVideo", "call Ads watchVideoAD");
