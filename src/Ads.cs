@@ -30,7 +30,7 @@ public class Ads : MonoBehaviour
 	}
 	public void watchVideoAD()
 	{
-		if (Advertisement.IsReady("video"))
+		if (Advertisement.IsReady("rewardedVideo"))
 		{
 			var options = new ShowOptions { resultCallback = HandleShowResult2 };
 			Advertisement.Show("rewardedVideo", options);

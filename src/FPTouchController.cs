@@ -193,17 +193,17 @@ public class FPTouchController : MonoBehaviour
 	/// </summary>
 	void StartDynamicJoystick()
 	{
+		StartStaticJoystick();
 		if(!DynamicJoystick.CustomMotionArea)
 		{
 			// The default dynamic area is the left half of the screen minus 50 pixels, in screen
 			// pixels, because it is tested against touch.position, which is in pixels.
 			DynamicJoystick.MotionArea= new Rect(0,0,(Screen.width/2)-50,Screen.height);
-			// PositionMultiplier maps a stick fully pushed out to MaxDistance to a value of 1;
-			// with MaxDistance 0.3 the multiplier is about 3.33. This line is overwritten by
-			// StartStaticJoystick, which uses StaticJoystick.MaxDistance.
-			PositionMultiplier =1/DynamicJoystick.MaxDistance;
 		}
-		StartStaticJoystick();
+		// PositionMultiplier maps a stick fully pushed out to MaxDistance to a value of 1;
+		// with MaxDistance 0.3 the multiplier is about 3.33. It replaces the one StartStaticJoystick
+		// set from StaticJoystick.MaxDistance.
+		PositionMultiplier =1/DynamicJoystick.MaxDistance;
 	}
 
 	/// <summary>

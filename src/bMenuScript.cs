@@ -16,7 +16,7 @@ private float random;
 			// at least one entry.
 			Text.text = "Example: \n" + Functions[Random.Range(0, Functions.Length)] + "(" + Keys[Random.Range(0, Keys.Length)] + ")";
 			savetime = Time.time;
-			random = Random.Range(2,3);
+			random = Random.Range(2f,3f);
 		}
 	}
 

@@ -171,11 +171,17 @@ public class JobTests : IDisposable
 	public void Job06_BreakAndBuild()
 	{
 		Landed();
+		// Something solid in sight that is not a voxel: nothing to break.
+		new GameObject("Box").AddComponent<BoxCollider>().transform.position = Position("Camera") + Vector3.forward * 3;
+		Run("call Camera breakBlock");
+		Assert.DoesNotContain("Error", Said);
 		LookDown();
 		Run("call Camera breakBlock", "call Camera buildBlock", "call Camera buildBlock");
 		Assert.Contains("Voxel (0, 0, 1): 1 -> 0", Said);
 		Assert.Contains("Voxel (0, 0, 1): 0 -> 1", Said);
 		Assert.Contains("Voxel (0, 1, 1): 0 -> 1", Said);
+		// The block objects that handle each change are gone again.
+		Assert.DoesNotContain(PlayerLoop.objects, o => o.name.EndsWith("(Clone)"));
 		// The next face in sight is the new block's side, too close to the player.
 		Run("call Camera buildBlock");
 		Assert.Equal(3, Count("Voxel"));

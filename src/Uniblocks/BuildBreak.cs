@@ -21,11 +21,12 @@ public class BuildBreak : MonoBehaviour
 
         Vector3 forward = transform.TransformDirection(Vector3.forward);
 
-        if (Physics.Raycast(transform.position, forward, 6f)) 
+        if (voxelToBreak != null && Physics.Raycast(transform.position, forward, 6f)) 
 		{
 			GameObject prefabToSpawn = Instantiate (Engine.GetVoxelGameObject (voxelToBreak.GetVoxel ()));
 			VoxelEvents voxel = prefabToSpawn.GetComponent<VoxelEvents> ();
 			voxel.OnMouseDown (0, voxelToBreak);
+			Destroy (prefabToSpawn);
 
 
 		}
@@ -54,6 +55,7 @@ public class BuildBreak : MonoBehaviour
 					GameObject prefabToSpawn = Instantiate (Engine.GetVoxelGameObject (voxelToBreak.GetVoxel ()));
 					VoxelEvents voxel = prefabToSpawn.GetComponent<VoxelEvents> ();
 					voxel.OnMouseDown (1, voxelToBreak);
+					Destroy (prefabToSpawn);
 				} catch (System.Exception) {
 					Debug.Log ("ROOM");
 				}

@@ -32,6 +32,12 @@ namespace UnityEngine
 			}
 			return copy;
 		}
+
+		// Takes the object out of the scene at once; Unity waits for the frame's end.
+		public static void Destroy(Object obj)
+		{
+			PlayerLoop.objects.Remove(obj as GameObject);
+		}
 	}
 
 	public sealed class GameObject : Object
