@@ -411,7 +411,7 @@ public class FPTouchController : MonoBehaviour
 				JoystickfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
 
 				//stick
-				Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)touch.position).x/Screen.width),Mathf.Clamp01(((Vector3)touch.position).y/Screen.height), 0);//covert position of your touch on the screen to units
+				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 				Stick.transform.position =new Vector3(pos.x,pos.y,0);
 			}
 			//Touch Update (down or Moved)
@@ -420,7 +420,7 @@ public class FPTouchController : MonoBehaviour
 				//Get Target 
 				if(JoystickfinderId==touch.fingerId)
 				{
-					Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)touch.position).x/Screen.width),Mathf.Clamp01(((Vector3)touch.position).y/Screen.height), 0);//covert position of your touch on the screen to units
+					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 					Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 					//stick
@@ -458,7 +458,7 @@ public class FPTouchController : MonoBehaviour
 			{
 				JoystickfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
 
-				Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)touch.position).x/Screen.width),Mathf.Clamp01(((Vector3)touch.position).y/Screen.height), 0);//covert position of your touch on the screen to units
+				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 				JoystickBackground.transform.position=new Vector3(pos.x,pos.y,0);
 			}
 			//Touch Update (down or Moved)
@@ -467,7 +467,7 @@ public class FPTouchController : MonoBehaviour
 				//Get Target 
 				if(JoystickfinderId==touch.fingerId)
 				{
-					Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)touch.position).x/Screen.width),Mathf.Clamp01(((Vector3)touch.position).y/Screen.height), 0);//covert position of your touch on the screen to units
+					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 					Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 					Stick.transform.position=Clamp(JoystickBackground.transform.position,toPos,DynamicJoystick.MaxDistance);
@@ -510,7 +510,7 @@ public class FPTouchController : MonoBehaviour
 				if(RotationfinderId==touch.fingerId)
 				{
 					//Calculate the view position value
-					Vector3 _rotation=((Vector3)touch.deltaPosition);
+					Vector3 _rotation=touch.deltaPosition;
 					// Sensitivity is applied twice, once directly and once divided by dpi, so the
 					// result grows with its square; the delta is also scaled by frame time, e.g. a
 					// 10 pixel move at 60 fps with sensitivity 1 and dpi 3.2 gives about 0.05.
@@ -564,7 +564,7 @@ public class FPTouchController : MonoBehaviour
 			{
 				RotationfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
 
-				Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)touch.position).x/Screen.width),Mathf.Clamp01(((Vector3)touch.position).y/Screen.height), 0);//covert position of your touch on the screen to units
+				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 				JoystickRotation.Stick.transform.position =new Vector3(pos.x,pos.y,0);
 			}
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
@@ -572,7 +572,7 @@ public class FPTouchController : MonoBehaviour
 				//Get Target 
 				if(RotationfinderId==touch.fingerId)
 				{
-					Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)touch.position).x/Screen.width),Mathf.Clamp01(((Vector3)touch.position).y/Screen.height), 0);//covert position of your touch on the screen to units
+					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 					Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 					//stick
@@ -638,7 +638,7 @@ public class FPTouchController : MonoBehaviour
 		if(Input.GetMouseButton(0)&&RotationfinderId==1)
 		{
 			//Calculate the view position value
-			Vector3 _rotation=((Vector3)Input.mousePosition-RotationLastPos);
+			Vector3 _rotation=Input.mousePosition-RotationLastPos;
 			RotationValue.x=_rotation.x*Sensitivity.x*Time.deltaTime*(Sensitivity.x/dpi);
 			RotationValue.y=_rotation.y*Sensitivity.y*Time.deltaTime*(Sensitivity.y/dpi);
 			RotationLastPos=Input.mousePosition;
@@ -656,13 +656,13 @@ public class FPTouchController : MonoBehaviour
 		if(Input.GetMouseButtonDown(0)&&JoystickRotation.JoystickBackground.HitTest(Input.mousePosition))
 		{
 			RotationfinderId=1;//Get this finer ID, so can know what finger is control of this type
-			Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)Input.mousePosition).x/Screen.width),Mathf.Clamp01(((Vector3)Input.mousePosition).y/Screen.height), 0);//covert position of your touch on the screen to units
+			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			JoystickRotation.Stick.transform.position =new Vector3(pos.x,pos.y,0);
 		}
 		if(Input.GetMouseButton(0)&&RotationfinderId==1)
 		{
 			{
-				Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)Input.mousePosition).x/Screen.width),Mathf.Clamp01(((Vector3)Input.mousePosition).y/Screen.height), 0);//covert position of your touch on the screen to units
+				Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 				Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 				//stick
@@ -687,12 +687,12 @@ public class FPTouchController : MonoBehaviour
 		if(Input.GetMouseButtonDown(0)&&JoystickBackground.HitTest(Input.mousePosition))
 		{
 			JoystickfinderId=1;//Get this finer ID, so can know what finger is control of this type
-			Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)Input.mousePosition).x/Screen.width),Mathf.Clamp01(((Vector3)Input.mousePosition).y/Screen.height), 0);//covert position of your touch on the screen to units
+			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			Stick.transform.position =new Vector3(pos.x,pos.y,0);
 		}
 		if(Input.GetMouseButton(0)&&JoystickfinderId!=-1)
 		{
-			Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)Input.mousePosition).x/Screen.width),Mathf.Clamp01(((Vector3)Input.mousePosition).y/Screen.height), 0);//covert position of your touch on the screen to units
+			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 			//stick
@@ -712,12 +712,12 @@ public class FPTouchController : MonoBehaviour
 		if(Input.GetMouseButtonDown(0)&&DynamicJoystick.MotionArea.Contains(Input.mousePosition))
 		{
 			JoystickfinderId=1;//Get this finer ID, so can know what finger is control of this type
-			Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)Input.mousePosition).x/Screen.width),Mathf.Clamp01(((Vector3)Input.mousePosition).y/Screen.height), 0);//covert position of your touch on the screen to units
+			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			JoystickBackground.transform.position=new Vector3(pos.x,pos.y,0);
 		}
 		if(Input.GetMouseButton(0)&&JoystickfinderId!=-1)
 		{
-			Vector3 pos=new Vector3(Mathf.Clamp01(((Vector3)Input.mousePosition).x/Screen.width),Mathf.Clamp01(((Vector3)Input.mousePosition).y/Screen.height), 0);//covert position of your touch on the screen to units
+			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 			Stick.transform.position =Clamp(JoystickBackground.transform.position,toPos,DynamicJoystick.MaxDistance);
