@@ -412,7 +412,7 @@ public class FPTouchController : MonoBehaviour
 
 				//stick
 				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
-				Stick.transform.position =new Vector3(pos.x,pos.y,0);
+				Stick.transform.position =pos;
 			}
 			//Touch Update (down or Moved)
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
@@ -421,13 +421,11 @@ public class FPTouchController : MonoBehaviour
 				if(JoystickfinderId==touch.fingerId)
 				{
 					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
-					Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 					//stick
-					Stick.transform.position =Clamp(JoystickBackground.transform.position,toPos,StaticJoystick.MaxDistance);
+					Stick.transform.position =Clamp(JoystickBackground.transform.position,pos,StaticJoystick.MaxDistance);
 					//Get value
-					Vector2 StickValue=(Stick.transform.position- JoystickBackground.transform.position)*PositionMultiplier;
-					JoystickValue=StickValue;
+					JoystickValue=(Stick.transform.position- JoystickBackground.transform.position)*PositionMultiplier;
 				}
 			}
 			//Touch end
@@ -459,7 +457,7 @@ public class FPTouchController : MonoBehaviour
 				JoystickfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
 
 				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
-				JoystickBackground.transform.position=new Vector3(pos.x,pos.y,0);
+				JoystickBackground.transform.position=pos;
 			}
 			//Touch Update (down or Moved)
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
@@ -468,12 +466,10 @@ public class FPTouchController : MonoBehaviour
 				if(JoystickfinderId==touch.fingerId)
 				{
 					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
-					Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
-					Stick.transform.position=Clamp(JoystickBackground.transform.position,toPos,DynamicJoystick.MaxDistance);
+					Stick.transform.position=Clamp(JoystickBackground.transform.position,pos,DynamicJoystick.MaxDistance);
 
-					Vector2 StickValue=(Stick.transform.position- JoystickBackground.transform.position)*PositionMultiplier;
-					JoystickValue=StickValue;
+					JoystickValue=(Stick.transform.position- JoystickBackground.transform.position)*PositionMultiplier;
 				}
 			}
 			//Touch end
@@ -565,7 +561,7 @@ public class FPTouchController : MonoBehaviour
 				RotationfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
 
 				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
-				JoystickRotation.Stick.transform.position =new Vector3(pos.x,pos.y,0);
+				JoystickRotation.Stick.transform.position =pos;
 			}
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
 			{
@@ -573,10 +569,9 @@ public class FPTouchController : MonoBehaviour
 				if(RotationfinderId==touch.fingerId)
 				{
 					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
-					Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 					//stick
-					JoystickRotation.Stick.transform.position =Clamp(JoystickRotation.JoystickBackground.transform.position,toPos,JoystickRotation.MaxDistance);
+					JoystickRotation.Stick.transform.position =Clamp(JoystickRotation.JoystickBackground.transform.position,pos,JoystickRotation.MaxDistance);
 					//Get value
 					Vector2 StickValue=(JoystickRotation.Stick.transform.position- JoystickRotation.JoystickBackground.transform.position)*PositionMultiplierRotation;
 					// The joystick rotation value is scaled by half the sensitivity, so
@@ -657,16 +652,15 @@ public class FPTouchController : MonoBehaviour
 		{
 			RotationfinderId=1;//Get this finer ID, so can know what finger is control of this type
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
-			JoystickRotation.Stick.transform.position =new Vector3(pos.x,pos.y,0);
+			JoystickRotation.Stick.transform.position =pos;
 		}
 		if(Input.GetMouseButton(0)&&RotationfinderId==1)
 		{
 			{
 				Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
-				Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 				//stick
-				JoystickRotation.Stick.transform.position =Clamp(JoystickRotation.JoystickBackground.transform.position,toPos,JoystickRotation.MaxDistance);
+				JoystickRotation.Stick.transform.position =Clamp(JoystickRotation.JoystickBackground.transform.position,pos,JoystickRotation.MaxDistance);
 				//Get value
 				Vector2 StickValue=(JoystickRotation.Stick.transform.position- JoystickRotation.JoystickBackground.transform.position)*PositionMultiplierRotation;
 				StickValue.x*=Sensitivity.x/2;
@@ -688,18 +682,16 @@ public class FPTouchController : MonoBehaviour
 		{
 			JoystickfinderId=1;//Get this finer ID, so can know what finger is control of this type
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
-			Stick.transform.position =new Vector3(pos.x,pos.y,0);
+			Stick.transform.position =pos;
 		}
 		if(Input.GetMouseButton(0)&&JoystickfinderId!=-1)
 		{
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
-			Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
 			//stick
-			Stick.transform.position =Clamp(JoystickBackground.transform.position,toPos,StaticJoystick.MaxDistance);
+			Stick.transform.position =Clamp(JoystickBackground.transform.position,pos,StaticJoystick.MaxDistance);
 			//Get value
-			Vector2 StickValue=(Stick.transform.position-JoystickBackground.transform.position)*PositionMultiplier;
-			JoystickValue=StickValue;
+			JoystickValue=(Stick.transform.position-JoystickBackground.transform.position)*PositionMultiplier;
 		}
 		if(Input.GetMouseButtonUp(0))
 		{
@@ -713,17 +705,15 @@ public class FPTouchController : MonoBehaviour
 		{
 			JoystickfinderId=1;//Get this finer ID, so can know what finger is control of this type
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
-			JoystickBackground.transform.position=new Vector3(pos.x,pos.y,0);
+			JoystickBackground.transform.position=pos;
 		}
 		if(Input.GetMouseButton(0)&&JoystickfinderId!=-1)
 		{
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
-			Vector3 toPos=new Vector3(pos.x,pos.y,0);
 
-			Stick.transform.position =Clamp(JoystickBackground.transform.position,toPos,DynamicJoystick.MaxDistance);
+			Stick.transform.position =Clamp(JoystickBackground.transform.position,pos,DynamicJoystick.MaxDistance);
 
-			Vector2 StickValue=(Stick.transform.position-JoystickBackground.transform.position)*PositionMultiplier;
-			JoystickValue=StickValue;
+			JoystickValue=(Stick.transform.position-JoystickBackground.transform.position)*PositionMultiplier;
 		}
 		if(Input.GetMouseButtonUp(0))
 		{
@@ -824,8 +814,7 @@ public class FPTouchController : MonoBehaviour
 		{
 			Vector3 target_position = y - p;
 			target_position.Normalize ();
-			Vector3 result_position = target_position * maxdistance + p;
-			return result_position;
+			return target_position * maxdistance + p;
 		}
 		else
 		{
