@@ -116,8 +116,8 @@ public class FPTouchController : MonoBehaviour
 	Vector2 RotationValue;
 
 	private float PositionMultiplier =3.33f;
-	private int JoystickfinderId = -1;
-	private int RotationfinderId = -1;
+	private int JoystickFingerId = -1;
+	private int RotationFingerId = -1;
 
 	List<Vector2> RotationSmoothArray=new List<Vector2>();
 	public static FPTouchController instance;
@@ -328,7 +328,7 @@ public class FPTouchController : MonoBehaviour
 		// Only the movement stick eases back to zero after release; the rotation value is zeroed
 		// on release instead, or decays in RotationSmooth. Lerp with t = deltaTime*20 removes
 		// about a third of the remaining value per frame at 60 fps.
-		if(JoystickfinderId==-1)
+		if(JoystickFingerId==-1)
 		{
 			JoystickValue=Vector2.Lerp(JoystickValue,Vector2.zero,Time.deltaTime*20);
 		}
@@ -408,7 +408,7 @@ public class FPTouchController : MonoBehaviour
 			{
 				// The finger id ties later Moved and Ended phases to this stick, so a second
 				// finger elsewhere does not move it.
-				JoystickfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
+				JoystickFingerId=touch.fingerId;//Get this finger ID, so can know what finger is control of this type
 
 				//stick
 				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
@@ -418,7 +418,7 @@ public class FPTouchController : MonoBehaviour
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
 			{
 				//Get Target 
-				if(JoystickfinderId==touch.fingerId)
+				if(JoystickFingerId==touch.fingerId)
 				{
 					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 
@@ -431,11 +431,11 @@ public class FPTouchController : MonoBehaviour
 			//Touch end
 			if(touch.phase == TouchPhase.Ended|| touch.phase == TouchPhase.Canceled)
 			{
-				if(JoystickfinderId==touch.fingerId)
+				if(JoystickFingerId==touch.fingerId)
 				{
 					// Releasing does not reset JoystickValue; Update eases it back to zero while
 					// the id is -1.
-					JoystickfinderId=-1;
+					JoystickFingerId=-1;
 				}
 			}
 			++i;
@@ -454,7 +454,7 @@ public class FPTouchController : MonoBehaviour
 			//Touch start
 			if((touch.phase == TouchPhase.Began&&DynamicJoystick.MotionArea.Contains(touch.position)))
 			{
-				JoystickfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
+				JoystickFingerId=touch.fingerId;//Get this finger ID, so can know what finger is control of this type
 
 				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 				JoystickBackground.transform.position=pos;
@@ -463,7 +463,7 @@ public class FPTouchController : MonoBehaviour
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
 			{
 				//Get Target 
-				if(JoystickfinderId==touch.fingerId)
+				if(JoystickFingerId==touch.fingerId)
 				{
 					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 
@@ -475,9 +475,9 @@ public class FPTouchController : MonoBehaviour
 			//Touch end
 			if(touch.phase == TouchPhase.Ended|| touch.phase == TouchPhase.Canceled)
 			{
-				if(JoystickfinderId==touch.fingerId)
+				if(JoystickFingerId==touch.fingerId)
 				{
-					JoystickfinderId=-1;
+					JoystickFingerId=-1;
 				}
 			}
 			++i;
@@ -499,11 +499,11 @@ public class FPTouchController : MonoBehaviour
 			Touch touch = Input.GetTouch(i);//Get the touch by his ID
 			if(touch.phase == TouchPhase.Began&&ClassicRotation.RotationMotionArea.Contains(touch.position))
 			{
-				RotationfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
+				RotationFingerId=touch.fingerId;//Get this finger ID, so can know what finger is control of this type
 			}
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
 			{
-				if(RotationfinderId==touch.fingerId)
+				if(RotationFingerId==touch.fingerId)
 				{
 					//Calculate the view position value
 					Vector3 _rotation=touch.deltaPosition;
@@ -516,9 +516,9 @@ public class FPTouchController : MonoBehaviour
 			}
 			if(touch.phase == TouchPhase.Ended|| touch.phase == TouchPhase.Canceled)
 			{
-				if(RotationfinderId==touch.fingerId)
+				if(RotationFingerId==touch.fingerId)
 				{
-					RotationfinderId=-1;
+					RotationFingerId=-1;
 					// Rotation stops at once on release so the view does not keep turning from the
 					// last delta.
 					RotationValue=Vector2.zero;
@@ -558,7 +558,7 @@ public class FPTouchController : MonoBehaviour
 			Touch touch = Input.GetTouch(i);//Get the touch by his ID
 			if(touch.phase == TouchPhase.Began&&JoystickRotation.JoystickBackground.HitTest(touch.position))
 			{
-				RotationfinderId=touch.fingerId;//Get this finer ID, so can know what finger is control of this type
+				RotationFingerId=touch.fingerId;//Get this finger ID, so can know what finger is control of this type
 
 				Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 				JoystickRotation.Stick.transform.position =pos;
@@ -566,7 +566,7 @@ public class FPTouchController : MonoBehaviour
 			if(touch.phase == TouchPhase.Moved ||touch.phase == TouchPhase.Stationary)
 			{
 				//Get Target 
-				if(RotationfinderId==touch.fingerId)
+				if(RotationFingerId==touch.fingerId)
 				{
 					Vector3 pos=new Vector3(Mathf.Clamp01(touch.position.x/Screen.width),Mathf.Clamp01(touch.position.y/Screen.height), 0);//covert position of your touch on the screen to units
 
@@ -583,10 +583,10 @@ public class FPTouchController : MonoBehaviour
 			}
 			if(touch.phase == TouchPhase.Ended|| touch.phase == TouchPhase.Canceled)
 			{
-				if(RotationfinderId==touch.fingerId)
+				if(RotationFingerId==touch.fingerId)
 				{
 					RotationValue=Vector2.zero;
-					RotationfinderId=-1;
+					RotationFingerId=-1;
 				}
 			}
 			++i;
@@ -627,10 +627,10 @@ public class FPTouchController : MonoBehaviour
 		{
 			// The mouse uses a fixed id of 1 to stand in for a finger; only one pointer exists so
 			// no real id is needed.
-			RotationfinderId=1;//Get this finer ID, so can know what finger is control of this type
+			RotationFingerId=1;//Get this finger ID, so can know what finger is control of this type
 			RotationLastPos=Input.mousePosition;
 		}
-		if(Input.GetMouseButton(0)&&RotationfinderId==1)
+		if(Input.GetMouseButton(0)&&RotationFingerId==1)
 		{
 			//Calculate the view position value
 			Vector3 _rotation=Input.mousePosition-RotationLastPos;
@@ -639,9 +639,9 @@ public class FPTouchController : MonoBehaviour
 			RotationLastPos=Input.mousePosition;
 
 		}
-		if(Input.GetMouseButtonUp(0)&&RotationfinderId==1)
+		if(Input.GetMouseButtonUp(0)&&RotationFingerId==1)
 		{
-			RotationfinderId=-1;
+			RotationFingerId=-1;
 			RotationValue=Vector2.zero;
 		}
 	}
@@ -650,11 +650,11 @@ public class FPTouchController : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0)&&JoystickRotation.JoystickBackground.HitTest(Input.mousePosition))
 		{
-			RotationfinderId=1;//Get this finer ID, so can know what finger is control of this type
+			RotationFingerId=1;//Get this finger ID, so can know what finger is control of this type
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			JoystickRotation.Stick.transform.position =pos;
 		}
-		if(Input.GetMouseButton(0)&&RotationfinderId==1)
+		if(Input.GetMouseButton(0)&&RotationFingerId==1)
 		{
 			{
 				Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
@@ -672,7 +672,7 @@ public class FPTouchController : MonoBehaviour
 		if(Input.GetMouseButtonUp(0))
 		{
 			RotationValue=Vector2.zero;
-			RotationfinderId=-1;
+			RotationFingerId=-1;
 		}
 	}
 
@@ -680,11 +680,11 @@ public class FPTouchController : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0)&&JoystickBackground.HitTest(Input.mousePosition))
 		{
-			JoystickfinderId=1;//Get this finer ID, so can know what finger is control of this type
+			JoystickFingerId=1;//Get this finger ID, so can know what finger is control of this type
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			Stick.transform.position =pos;
 		}
-		if(Input.GetMouseButton(0)&&JoystickfinderId!=-1)
+		if(Input.GetMouseButton(0)&&JoystickFingerId!=-1)
 		{
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 
@@ -695,7 +695,7 @@ public class FPTouchController : MonoBehaviour
 		}
 		if(Input.GetMouseButtonUp(0))
 		{
-			JoystickfinderId=-1;
+			JoystickFingerId=-1;
 		}
 	}
 
@@ -703,11 +703,11 @@ public class FPTouchController : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0)&&DynamicJoystick.MotionArea.Contains(Input.mousePosition))
 		{
-			JoystickfinderId=1;//Get this finer ID, so can know what finger is control of this type
+			JoystickFingerId=1;//Get this finger ID, so can know what finger is control of this type
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 			JoystickBackground.transform.position=pos;
 		}
-		if(Input.GetMouseButton(0)&&JoystickfinderId!=-1)
+		if(Input.GetMouseButton(0)&&JoystickFingerId!=-1)
 		{
 			Vector3 pos=new Vector3(Mathf.Clamp01(Input.mousePosition.x/Screen.width),Mathf.Clamp01(Input.mousePosition.y/Screen.height), 0);//covert position of your touch on the screen to units
 
@@ -717,7 +717,7 @@ public class FPTouchController : MonoBehaviour
 		}
 		if(Input.GetMouseButtonUp(0))
 		{
-			JoystickfinderId=-1;
+			JoystickFingerId=-1;
 		}
 	}
 
@@ -726,7 +726,7 @@ public class FPTouchController : MonoBehaviour
 	//Hide and Show function-----------------
 	void HideShowDynamicJoystick()//Hide and Show effect for dynamic joystick
 	{
-		if(JoystickfinderId!=-1)
+		if(JoystickFingerId!=-1)
 		{
 			if(DynamicJoystick.HideShowEffect)
 			{
@@ -753,7 +753,7 @@ public class FPTouchController : MonoBehaviour
 
 	void HideShowStaticJoystick()//Hide and Show effect for static joystick
 	{
-		if(JoystickfinderId!=-1)
+		if(JoystickFingerId!=-1)
 		{
 			if(StaticJoystick.HideShowEffect)
 			{
@@ -778,7 +778,7 @@ public class FPTouchController : MonoBehaviour
 
 	void HideShowJoystickRotation()//Hide and Show effect joystick rotation
 	{
-		if(RotationfinderId!=-1)
+		if(RotationFingerId!=-1)
 		{
 			if(JoystickRotation.HideShowEffect)
 			{
@@ -806,19 +806,20 @@ public class FPTouchController : MonoBehaviour
 
 	//Other Function
 
-	Vector3 Clamp (Vector3 p,Vector3 y,float maxdistance)//A function for get clamp position of the joystick
+	Vector3 Clamp (Vector3 center,Vector3 target,float maxdistance)//A function for get clamp position of the joystick
 	{
-		// Returns y unchanged when inside the radius; otherwise the point on the circle around p
-		// in the direction of y, e.g. p at the origin, y at (0.6,0), radius 0.3 gives (0.3,0).
-		if (Vector3.Distance (p, y) > maxdistance)
+		// Returns target unchanged when inside the radius; otherwise the point on the circle around
+		// center in the direction of target, e.g. center at the origin, target at (0.6,0), radius 0.3
+		// gives (0.3,0).
+		if (Vector3.Distance (center, target) > maxdistance)
 		{
-			Vector3 target_position = y - p;
-			target_position.Normalize ();
-			return target_position * maxdistance + p;
+			Vector3 direction = target - center;
+			direction.Normalize ();
+			return direction * maxdistance + center;
 		}
 		else
 		{
-			return y;
+			return target;
 		}
 
 	}
@@ -853,7 +854,7 @@ public class FPTouchController : MonoBehaviour
 		RotationValue=_value;
 
 		//Slow Down to Zero when ideal
-		if(RotationfinderId==-1)
+		if(RotationFingerId==-1)
 		{
 			// While no finger holds rotation, the value is pulled hard towards zero; with
 			// RotationSmoothSlowDown 35 at 60 fps more than half of it goes each frame.
