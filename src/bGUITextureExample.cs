@@ -4,7 +4,7 @@ public class bGUITextureExample : MonoBehaviour
 {
 public bTouchButtonGUITextureExample[] ExampleScripts;
 public bTouchButtonGUITexture[] Scripts;
-private bool p;
+private bool stateMode;
 private string text = "State Mode: Off";
 void OnGUI()
 	{
@@ -15,10 +15,10 @@ void OnGUI()
 		
 		if (GUI.Button(new Rect(10, 50, 150, 30),text))
 		{
-			p =! p;
-			UpdateScripts(p);
+			stateMode = !stateMode;
+			UpdateScripts(stateMode);
 			
-			if (p == true)
+			if (stateMode == true)
 			text = "State Mode: On";
 			 else text = "State Mode: Off";
 		}
@@ -27,12 +27,12 @@ void OnGUI()
 /// <summary>
 /// Both arrays are walked by the same index, so Scripts must be at least as long as ExampleScripts.
 /// </summary>
-void UpdateScripts(bool q)
+void UpdateScripts(bool stateMode)
 	{
 		for (int i = 0; i < ExampleScripts.Length; i++)
 		{
-			ExampleScripts[i].StateMode = q;
-			Scripts[i].PressedColorOnlyInState = q;
+			ExampleScripts[i].StateMode = stateMode;
+			Scripts[i].PressedColorOnlyInState = stateMode;
 		}
 	}
 }

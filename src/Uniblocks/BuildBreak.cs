@@ -37,7 +37,7 @@ public class BuildBreak : MonoBehaviour
     }
     public void buildBlock() {
 
-		VoxelInfo voxelToBreak = Engine.VoxelRaycast (Camera.main.transform.position, Camera.main.transform.forward, 6, false);
+		VoxelInfo targetVoxel = Engine.VoxelRaycast (Camera.main.transform.position, Camera.main.transform.forward, 6, false);
 
 
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
@@ -52,9 +52,9 @@ public class BuildBreak : MonoBehaviour
 			Vector3 hit = targetHit.point;
 			if (Vector3.Distance (player, hit) > 1.25f) {
 				try {
-					GameObject prefabToSpawn = Instantiate (Engine.GetVoxelGameObject (voxelToBreak.GetVoxel ()));
+					GameObject prefabToSpawn = Instantiate (Engine.GetVoxelGameObject (targetVoxel.GetVoxel ()));
 					VoxelEvents voxel = prefabToSpawn.GetComponent<VoxelEvents> ();
-					voxel.OnMouseDown (1, voxelToBreak);
+					voxel.OnMouseDown (1, targetVoxel);
 					Destroy (prefabToSpawn);
 				} catch (System.Exception) {
 					Debug.Log ("ROOM");
