@@ -1,5 +1,5 @@
 // The scenes, built in code with the scripts wired as the scene files would wire them. Inspector
-// values are the scripts' own defaults unless a comment says which job needs another. Art is a
+// values are the scripts' own defaults unless a comment says why another is set. Art is a
 // placeholder with a name only.
 using System.Linq;
 using Uniblocks;
@@ -109,7 +109,7 @@ static class Scenes
 		camera.AddComponent<FPTMouseLook>().axes = FPTMouseLook.RotationAxes.MouseY;
 		FPTHeadBob headBob = camera.AddComponent<FPTHeadBob>();
 		headBob.headBobEnabled = true;
-		// Job 3 needs a bob to see: the script's default distance is none.
+		// The head bob needs a distance to be seen: the script's default distance is none.
 		headBob.headBobDistance = new Vector2(0.05f, 0.1f);
 		camera.AddComponent<BuildBreak>();
 
@@ -193,7 +193,7 @@ static class Scenes
 		Make("Axes").AddComponent<bTouchAxis>().Axes = new bTouchAxis.AxesClass[] { new bTouchAxis.AxesClass { KeyAxis = "Horizontal", KeyNegative = "Left", KeyPositive = "Right" } };
 		bMoveCube cube = Make("Cube").AddComponent<bMoveCube>();
 		cube.text = info;
-		// Job 20 needs Rotate to spin the cube: the script's default speed is none.
+		// Rotate needs a speed to spin the cube: the script's default speed is none.
 		cube.SpeedRotate = 90;
 	}
 }
